@@ -199,7 +199,7 @@ public class MrAdManager : MonoBehaviour
         // The reward is 5 diamonds. The update event carries coinNum, so listeners get the coin
         // total even though diamonds changed.
         GameData.Instance.diamondsNum += 5;
-        TipManager.ins.ShowText("恭喜获得5钻石");
+        ShowTips("恭喜获得5钻石");
         commitBg.DOScale(0.0f, 0.3f).SetEase(Ease.InBack).OnComplete(() => { commitPanel.gameObject.SetActive(false); });
         RecordCommentTime();
         // Sent after RecordCommentTime so the saved date is already today when listeners run.
@@ -318,13 +318,13 @@ public class MrAdManager : MonoBehaviour
         // check.
         if (codeStr == string.Empty)
         {
-            TipManager.ins.ShowText("兑换码不能为空");
+            ShowTips("兑换码不能为空");
             return false;
         }
         // A valid code has 11 characters: a 5-letter prefix followed by 6 digits.
         if (codeStr.Length != 11)
         {
-            TipManager.ins.ShowText("无效的兑换码");
+            ShowTips("无效的兑换码");
             return false;
         }
 
@@ -335,7 +335,7 @@ public class MrAdManager : MonoBehaviour
         // reject "000000".
         if (int.TryParse(numStr, out num) == false)
         {
-            TipManager.ins.ShowText("无效的兑换码");
+            ShowTips("无效的兑换码");
             return false;
         }
         else
@@ -352,7 +352,7 @@ public class MrAdManager : MonoBehaviour
                 if (redeemType[0] == "n")
                 {
                     redeemRewardType = 1;
-                    TipManager.ins.ShowText("恭喜获得10K金币");
+                    ShowTips("恭喜获得10K金币");
                     GameData.Instance.coinNum += 10000;
                     redeemType[0] = "y";
                     // All three flags are written back together. This needs redeemType to hold at
@@ -362,7 +362,7 @@ public class MrAdManager : MonoBehaviour
                 }
                 else
                 {
-                    TipManager.ins.ShowText("该兑换码已失效");
+                    ShowTips("该兑换码已失效");
                     return false;
                 }
             }
@@ -374,7 +374,7 @@ public class MrAdManager : MonoBehaviour
                 if (redeemType[1] == "n")
                 {
                     redeemRewardType = 2;
-                    TipManager.ins.ShowText("恭喜获得10钻石");
+                    ShowTips("恭喜获得10钻石");
                     GameData.Instance.diamondsNum += 10;
                     redeemType[1] = "y";
                     PlayerPrefs.SetString("REDEEM", redeemType[0] + redeemType[1] + redeemType[2]);
@@ -382,7 +382,7 @@ public class MrAdManager : MonoBehaviour
                 }
                 else
                 {
-                    TipManager.ins.ShowText("该兑换码已失效");
+                    ShowTips("该兑换码已失效");
                     return false;
                 }
             }
@@ -396,28 +396,27 @@ public class MrAdManager : MonoBehaviour
                     // Type 2 makes RedeemBtnClick play the diamond effect rather than the coin
                     // effect.
                     redeemRewardType = 2;
-                    TipManager.ins.ShowText("恭喜获得20钻石");
+                    ShowTips("恭喜获得20钻石");
                     GameData.Instance.diamondsNum += 20;
                     redeemType[2] = "y";
                     PlayerPrefs.SetString("REDEEM", redeemType[0] + redeemType[1] + redeemType[2]);
                     return true;
                 }
-            }
-            else
-            {
-                TipManager.ins.ShowText("该兑换码已失效");
-                return false;
+                else
+                {
+                    ShowTips("该兑换码已失效");
+                    return false;
+                }
             }
         }
         else
         {
-            TipManager.ins.ShowText("无效的兑换码");
+            ShowTips("无效的兑换码");
             return false;
         }
 
-        // Reached when a known prefix has an out-of-range number, or when the CQMPY code has
-        // already been used.
-        TipManager.ins.ShowText("无效的兑换码");
+        // Reached when a known prefix has an out-of-range number.
+        ShowTips("无效的兑换码");
         return false;
     }
 
@@ -513,14 +512,21 @@ public class MrAdManager : MonoBehaviour
 
     public void ActiveHuTui()
     {
+        ShowHuTui();
     }
 
     public void ShowHuTui()
     {
+        if (isOpenAd == false)
+        {
+            return;
+        }
+        hutuiImg.gameObject.SetActive(true);
     }
 
     public void CloseHuTui()
     {
+        hutuiImg.gameObject.SetActive(false);
     }
     #endregion
 

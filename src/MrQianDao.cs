@@ -123,7 +123,7 @@ public class MrQianDao : MonoBehaviour
     {
         if (IsCanQianDao() == false)
         {
-            TipManager.ins.ShowText("今天已签到");
+            MrAdManager.Instance.ShowTips("今天已签到");
             Debug.Log("今天已签到");
             return;
         }
@@ -149,7 +149,7 @@ public class MrQianDao : MonoBehaviour
     {
         if (IsCanQianDao() == false)
         {
-            TipManager.ins.ShowText("今天已签到");
+            MrAdManager.Instance.ShowTips("今天已签到");
             Debug.Log("今天已签到");
             return;
         }
@@ -196,7 +196,7 @@ public class MrQianDao : MonoBehaviour
     {
         if (IsCanQianDao() == false)
         {
-            TipManager.ins.ShowText("今天已签到");
+            MrAdManager.Instance.ShowTips("今天已签到");
             Debug.Log("今天已签到");
             return;
         }

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+// 界面基类
+public class BasePanel : MonoBehaviour
+{
+    public PanelType panelType;
+}

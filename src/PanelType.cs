@@ -1,0 +1,1 @@
+public enum PanelType { MainPanel }

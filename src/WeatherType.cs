@@ -1,0 +1,1 @@
+public enum WeatherType { normal, night, rain, snow, wind }

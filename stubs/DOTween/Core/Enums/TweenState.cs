@@ -1,0 +1,5 @@
+// Stand-in for DOTween's state of a tween.
+namespace DG.Tweening.Core.Enums
+{
+    public enum TweenState { Playing, Completed, Killed }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the Unity engine's HideInInspector attribute; there is no editor here.
+using System;
+
+namespace UnityEngine
+{
+    public class HideInInspector : Attribute
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for Unity UI's InputField: the typed text.
+namespace UnityEngine.UI
+{
+    public class InputField : Component
+    {
+        public string text = "";
+    }
+}
