@@ -62,7 +62,6 @@ namespace UnityEngine
             DG.Tweening.DOTween.Clear();
             Time.time = 0;
             Time.timeScale = 1;
-            Application.platform = RuntimePlatform.LinuxPlayer;
         }
     }
 }
