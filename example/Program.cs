@@ -175,7 +175,8 @@ public static class Program
             Console.WriteLine("headlight: " + (light.gameObject.activeSelf ? "on " : "off ") + light.position + " under " + light.parent.name);
         }
         AudioSource weatherSound = scene.soundControl.gameObject.GetComponents<AudioSource>().FirstOrDefault(s => s.loop && s.isPlaying);
-        Console.WriteLine("weather: " + string.Join(" ", cc.weatherObjs.Where(o => o.activeSelf).Select(o => o.name))
+        string weathers = string.Join(" ", cc.weatherObjs.Where(o => o.activeSelf).Select(o => o.name));
+        Console.WriteLine("weather: " + (weathers == "" ? "none" : weathers)
             + " sound " + (weatherSound == null ? "none" : weatherSound.clip.name));
         foreach (ParticleSystem smoke in cc.carPreSmokes ?? new ParticleSystem[0])
         {
