@@ -21,16 +21,27 @@ public class MrAdManagerTests : SceneTest
         return ad.tipsTxt.text;
     }
 
-    [Fact]
-    public void RatingPromptOpensOnTheFourthPlayAndPays()
+    // A scene in which the rating prompt was last recorded a day before.
+    private void LoadRatingDue()
     {
         PlayerPrefs.SetInt("TodayIsComment", 1);
         PlayerPrefs.SetString("CommentTime", Day(1));
         ad = Load().adManager;
-        for (int i = 0; i < 3; i++)
+    }
+
+    private void Play(int times)
+    {
+        for (int i = 0; i < times; i++)
         {
             ad.EnableCommentPanel();
         }
+    }
+
+    [Fact]
+    public void RatingPromptOpensOnTheFourthPlayAndPays()
+    {
+        LoadRatingDue();
+        Play(3);
         Assert.False(ad.commitPanel.gameObject.activeSelf);
         ad.EnableCommentPanel();
         Assert.True(ad.commitPanel.gameObject.activeSelf);
@@ -45,20 +56,13 @@ public class MrAdManagerTests : SceneTest
     [Fact]
     public void RatingPromptNeverOnTheFirstDayNorTwiceADay()
     {
-        for (int i = 0; i < 4; i++)
-        {
-            ad.EnableCommentPanel();
-        }
+        Play(4);
         Assert.False(ad.commitPanel.gameObject.activeSelf);
         Assert.Equal(1, PlayerPrefs.GetInt("TodayIsComment"));
 
-        PlayerPrefs.SetString("CommentTime", Day(1));
-        ad = Load().adManager;
+        LoadRatingDue();
         ad.CommitPanelCloseClick();
-        for (int i = 0; i < 4; i++)
-        {
-            ad.EnableCommentPanel();
-        }
+        Play(4);
         Assert.False(ad.commitPanel.gameObject.activeSelf);
         Assert.Equal(Day(0), PlayerPrefs.GetString("CommentTime"));
     }
@@ -157,13 +161,8 @@ public class MrAdManagerTests : SceneTest
         TJCfg.adOpen = false;
         scene.qianDao.QiandaoBtnClick();
         Assert.False(scene.qianDao.qiandaoDoubleBtn.activeSelf);
-        PlayerPrefs.SetInt("TodayIsComment", 1);
-        PlayerPrefs.SetString("CommentTime", Day(1));
-        ad = Load().adManager;
-        for (int i = 0; i < 4; i++)
-        {
-            ad.EnableCommentPanel();
-        }
+        LoadRatingDue();
+        Play(4);
         Assert.False(ad.commitPanel.gameObject.activeSelf);
     }
 

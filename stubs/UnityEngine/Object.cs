@@ -10,10 +10,7 @@ namespace UnityEngine
 
         public static GameObject Instantiate(GameObject original)
         {
-            GameObject copy = original.Clone(original.name + "(Clone)");
-            copy.transform.position = original.transform.position;
-            copy.Wake();
-            return copy;
+            return Instantiate(original, null, true);
         }
 
         public static GameObject Instantiate(GameObject original, Transform parent, bool instantiateInWorldSpace)
