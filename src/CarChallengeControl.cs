@@ -214,7 +214,7 @@ public class CarChallengeControl : MonoBehaviour
                 UpdateWeather(0, true);
                 break;
             case WeatherType.night:
-                SetLightState(false);
+                SetLightState(true);
                 UpdateWeather(0, true);
                 break;
             case WeatherType.rain:

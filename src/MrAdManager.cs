@@ -80,7 +80,7 @@ public class MrAdManager : MonoBehaviour
     void Start()
     {
         // Thirty seconds after start, every wake-up ad manager gets a threshold of 5. DelayWakeUp
-        // sets the same value when its own timer ends.
+        // cancels this timer and sets the same value when its own timer ends.
         TimerManager.AddDelayTimer("DelayChangeWakeUp", 30.0f, (args) => {
             TJ.SDK.WakeUpAd.Manager[] pms = TJDK.GetComponentsWithInit<TJ.SDK.WakeUpAd.Manager>();
             foreach (var item in pms)
@@ -748,6 +748,7 @@ public class MrAdManager : MonoBehaviour
         // The pending timer is destroyed first, so calling this again restarts the 60-second
         // window instead of stacking timers.
         TimerManager.Destroy("ChangeWakeUpTime");
+        TimerManager.Destroy("DelayChangeWakeUp");
 
         TJ.SDK.WakeUpAd.Manager[] pms = TJDK.GetComponentsWithInit<TJ.SDK.WakeUpAd.Manager>();
         foreach (var item in pms)

@@ -135,11 +135,10 @@ public class MrQianDao : MonoBehaviour
             CurrencyEffect.PlayEffect(CurrencyEffect.CurrencyType.diamond, 100, qiandaoHadItems[qiandaoIndex].transform.position);
             SoundControl.Instance.PlaySound("GetAward");
             qiandaoUsableObjs[qiandaoIndex].gameObject.SetActive(false);
-            // qiandaoIndex is not advanced here. It is recomputed from the saved flags only in
-            // QianDaoInit.
             qiandaodata[qiandaoIndex] = 1;
             qiandaoHadItems[qiandaoIndex].SetActive(true);
             SaveQiandaoData();
+            qiandaoIndex++;
             ((MainPanel)UIManager.Instance.GetPanel(PanelType.MainPanel)).UpdateQianDaoUnlockTip(false);
             MrAdManager.Event("sign");
         }
@@ -174,6 +173,7 @@ public class MrQianDao : MonoBehaviour
                         qiandaodata[qiandaoIndex] = 1;
                         qiandaoHadItems[qiandaoIndex].SetActive(true);
                         SaveQiandaoData();
+                        qiandaoIndex++;
                         ((MainPanel)UIManager.Instance.GetPanel(PanelType.MainPanel)).UpdateQianDaoUnlockTip(false);
                         MrAdManager.Event("adsign");
                     }, null, true);
@@ -186,6 +186,7 @@ public class MrQianDao : MonoBehaviour
                     qiandaodata[qiandaoIndex] = 1;
                     qiandaoHadItems[qiandaoIndex].SetActive(true);
                     SaveQiandaoData();
+                    qiandaoIndex++;
                     ((MainPanel)UIManager.Instance.GetPanel(PanelType.MainPanel)).UpdateQianDaoUnlockTip(false);
                     break;
             }
@@ -213,6 +214,7 @@ public class MrQianDao : MonoBehaviour
                     qiandaodata[num] = 1;
                     qiandaoHadItems[num].SetActive(true);
                     SaveQiandaoData();
+                    qiandaoIndex = num + 1;
                 }
             }
             else
@@ -221,6 +223,7 @@ public class MrQianDao : MonoBehaviour
                 qiandaodata[num] = 1;
                 qiandaoHadItems[num].SetActive(true);
                 SaveQiandaoData();
+                qiandaoIndex = num + 1;
             }
         }
     }
@@ -325,11 +328,11 @@ public class MrQianDao : MonoBehaviour
             qiandaoTimeStr = "-";
         }
 
-        // A fully claimed week is cleared on load, which starts a new cycle with no saved date.
+        // A fully claimed week is cleared on load, which starts a new cycle. The saved date is
+        // kept, so the new cycle begins on a later day.
         if (qiandaodataStr == "1,1,1,1,1,1,1")
         {
             qiandaodataStr = "0,0,0,0,0,0,0";
-            qiandaoTimeStr = "-";
         }
 
         // Ends as one past the last claimed day. For example, "1,1,0,0,0,0,0" gives 2, and no

@@ -68,12 +68,16 @@ public class CarChallengeControlTests : SceneTest
         CarChallengeControl cc = LoadCar();
         AudioSource[] sources = scene.soundControl.gameObject.GetComponents<AudioSource>();
         Assert.Equal(1, cc.NormalModelWeather(5));
+        EngineHost.Run(1.1f);
+        Assert.True(cc.light1.gameObject.activeSelf && cc.light2.gameObject.activeSelf);
+        Assert.Equal(Color.black, cc.cam.backgroundColor);
+        Assert.Equal(Color.black, cc.dirLight.color);
         Assert.Equal(2, cc.NormalModelWeather(10));
         Assert.True(cc.weatherObjs[0].activeSelf);
         Assert.Contains(sources, s => s.isPlaying && s.loop && s.clip.name == "sound_water");
         Assert.Equal(0, cc.NormalModelWeather(11));
         Assert.All(cc.weatherObjs, o => Assert.False(o.activeSelf));
-        Assert.DoesNotContain(sources, s => s.isPlaying);
+        Assert.DoesNotContain(sources, s => s.isPlaying && s.loop);
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -79,6 +80,11 @@ public class MrQianDaoTests : SceneTest
         scene.qianDao.QianDaoSingleBtnClick();
         Assert.Equal(50, scene.gameData.diamondsNum);
         Assert.Equal("今天已签到", scene.adManager.tipsTxt.text);
+        // Past midnight, with the game still running, the next day is paid.
+        typeof(MrQianDao).GetField("qiandaoTimeStr", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(scene.qianDao, Day(1));
+        scene.qianDao.QianDaoSingleBtnClick();
+        Assert.Equal(110, scene.gameData.diamondsNum);
+        Assert.Equal("1,1,1,1,1,0,0", PlayerPrefs.GetString("QianDao"));
     }
 
     [Fact]
