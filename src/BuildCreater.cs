@@ -79,7 +79,7 @@ public class BuildCreater : MonoBehaviour
                 continue;
             // An empty currentBuildings list makes Random.Range return 0, and indexing it then
             // throws.
-            GameObject go = (GameObject)Instantiate(currentBuildings[Random.Range(0, currentBuildings.Count)]);
+            GameObject go = Instantiate(currentBuildings[Random.Range(0, currentBuildings.Count)]);
             go.transform.position = start + Vector3.right * treedis * i;
             // Passing false keeps the local position, so the world offset set above only holds
             // while this transform sits at the origin with identity rotation and unit scale.
@@ -96,7 +96,7 @@ public class BuildCreater : MonoBehaviour
         {
             if (i == 0)
                 continue;
-            GameObject go = (GameObject)Instantiate(currentBuildings[Random.Range(0, currentBuildings.Count)]);
+            GameObject go = Instantiate(currentBuildings[Random.Range(0, currentBuildings.Count)]);
             go.transform.position = start + Vector3.back * treedis * i;
             go.transform.SetParent(transform, false);
             go.SetActive(true);
@@ -109,7 +109,7 @@ public class BuildCreater : MonoBehaviour
         for (int i = 0; i < dis / treedis; i++) {
             if (i == 0)
                 continue;
-            GameObject go = (GameObject)Instantiate(currentBuildings[Random.Range(0,currentBuildings.Count)]);
+            GameObject go = Instantiate(currentBuildings[Random.Range(0,currentBuildings.Count)]);
             go.transform.position = start + Vector3.right * treedis * i;
             go.transform.SetParent(transform, false);
             go.SetActive(true);
@@ -123,7 +123,7 @@ public class BuildCreater : MonoBehaviour
         {
             if (i == 0)
                 continue;
-            GameObject go = (GameObject)Instantiate(currentBuildings[Random.Range(0, currentBuildings.Count)]);
+            GameObject go = Instantiate(currentBuildings[Random.Range(0, currentBuildings.Count)]);
             go.transform.position = start + Vector3.back * treedis * i;
             go.transform.SetParent(transform, false);
             go.SetActive(true);
