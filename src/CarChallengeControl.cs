@@ -31,7 +31,7 @@ public class CarChallengeControl : MonoBehaviour
     /// Rebuilds the two headlights on the given car and, unless continuing, takes over the car's
     /// smoke particle systems.
     /// </summary>
-    public void InitLight(Transform carlight,bool iscontinue=false)
+    public void InitLight(Transform car,bool iscontinue=false)
     {
         if (light1 != null)
         {
@@ -44,24 +44,24 @@ public class CarChallengeControl : MonoBehaviour
 
         // Saves the current sky colour so that switching the lights off can restore it.
         camColor = cam.backgroundColor;
-        frontLight1Parent = carlight.Find("Front1");
-        frontLight2Parent = carlight.Find("Front2");
+        frontLight1Parent = car.Find("Front1");
+        frontLight2Parent = car.Find("Front2");
         // Instantiating under the front mounts gives the headlights their pose. They are then
         // moved to the car's parent, so they keep that world pose and are no longer children of
         // the mounts.
         light1 = Instantiate(lightPrefab, frontLight1Parent, false).transform;
         light2 = Instantiate(lightPrefab, frontLight2Parent, false).transform;
-        light1.SetParent(carlight.parent);
-        light2.SetParent(carlight.parent);
+        light1.SetParent(car.parent);
+        light2.SetParent(car.parent);
         light1.gameObject.SetActive(false);
         light2.gameObject.SetActive(false);
         if (!iscontinue) {
             // Each smoke system is moved to the car's parent at twice its scale. When continuing,
             // the systems from the earlier call are kept.
-            carPreSmokes = carlight.GetComponentsInChildren<ParticleSystem>();
+            carPreSmokes = car.GetComponentsInChildren<ParticleSystem>();
             for (int i = 0; i < carPreSmokes.Length; i++)
             {
-                carPreSmokes[i].transform.parent = carlight.parent;
+                carPreSmokes[i].transform.parent = car.parent;
             carPreSmokes[i].transform.localScale = Vector3.one * 2f;
             }
         }
